@@ -1,0 +1,134 @@
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Web;
+using System.Web.Http;
+using BL.objetosBL.Android_App.seguridad;
+using Newtonsoft.Json;
+using System.Web.Script.Serialization;
+
+namespace WSPaludismo.Controllers.Seguridad
+{
+    /// <summary>
+    /// Replies are hand-built text in single-quoted pseudo-JSON, not objects serialized by Web API.
+    /// </summary>
+    public class AccountController : ApiController
+    {
+        public IHttpActionResult Login(string credenciales)
+        {
+            // Every branch below appends the rest of the envelope to this prefix.
+            String json = "{'respuesta':{'code':";           
+
+            catUsuario_WS_Service lUsuarioServicio = new catUsuario_WS_Service();
+            tblResponse_WS_Service lResponseServicio = new tblResponse_WS_Service();
+
+            String resultado = "";
+
+            if (IsValidJson(credenciales))
+            {
+                Dictionary<string, string> myDeserializedObjList = new JavaScriptSerializer().Deserialize<Dictionary<string, string>>(credenciales);
+
+                String usernam = myDeserializedObjList["usuario"];
+                String pass = myDeserializedObjList["password"];
+
+                // The user is looked up before the status code is known; the switch decides
+                // whether it is returned.
+                dynamic gusuario = lUsuarioServicio.GetUsuarioByCredenciales(usernam, pass);
+                
+                try
+                {
+                    Int32 lCode = lUsuarioServicio.ExisteUsuarioByCredenciales(usernam, pass);
+
+                    // Only code 500 keeps the user; every other code clears it so no user data is
+                    // sent.
+                    switch (lCode)
+                    {
+                        case 500:
+                            break;
+                        case 459:
+                            gusuario = null;
+                            break;
+                        case 460:
+                            gusuario = null;
+                            break;
+                        case 461:
+                            gusuario = null;
+                            break;
+                        default:
+                            gusuario = null;
+                            break;
+                    }                        
+
+                        resultado = lResponseServicio.GetResponseByCode(lCode).tblResponseMensaje;
+
+                    String miObjeto = JsonConvert.SerializeObject(gusuario, new JsonSerializerSettings { StringEscapeHandling = StringEscapeHandling.EscapeHtml });
+                    miObjeto = miObjeto.Replace("\"", "'");
+
+                    if (gusuario != null && lCode == 500)
+                    {
+                        // The key names 'messege' and 'object:' are sent exactly as written;
+                        // renaming them changes what the client receives.
+                        json += "'"+lCode+"','messege':'"+resultado+"','object:':[" + miObjeto + "]}}";
+                    }
+                    else
+                    {
+                        if (gusuario == null && lCode == 459)
+                        {
+                            json += "'"+lCode+"','messege':'"+resultado+"','object:':''}}";
+                        }
+                        else
+                        {
+                            if (gusuario == null && lCode == 460)
+                            {
+                                json += "'" + lCode + "','messege':'" + resultado + "','object:':''}}";
+                            }
+                            else
+                            {
+                                if (gusuario == null && lCode == 461)
+                                {
+                                    json += "'" + lCode + "','messege':'" + resultado + "','object:':''}}";
+                                }
+                            }
+                        }
+                    }                    
+                }
+                catch (Exception)
+                {
+                    // Any failure in the code lookup, message lookup or serialization becomes a
+                    // 400 reply.
+                    resultado = lResponseServicio.GetResponseByCode(400).tblResponseMensaje;
+
+                    json += "'" + 400 + "','messege':'" + resultado + "','object:':''}}";
+                }
+                                
+            }
+            else 
+            {
+                resultado = lResponseServicio.GetResponseByCode(400).tblResponseMensaje;
+                json += "'" + 400 + "','messege':'" + resultado + "','object:':''}}";
+            }
+
+            // Json serializes the built string again, so the body is one JSON string holding this
+            // text.
+            return Json(json);
+        }
+
+       /// <summary>
+       /// True when JavaScriptSerializer can parse the input, whatever its shape; any exception
+       /// gives false.
+       /// </summary>
+       public bool IsValidJson(string json)
+       {
+          try
+             {
+                JavaScriptSerializer jsonSerializer = new JavaScriptSerializer();
+                dynamic objInJson = jsonSerializer.DeserializeObject(json); 
+                return true;
+             }
+          catch
+             {
+                return false;
+             }
+       }
+    }
+}

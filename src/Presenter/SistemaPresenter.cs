@@ -1,0 +1,60 @@
+using BL.objetosBL.Android_App.entomologico;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using WSPaludismo.Models.Respuestas;
+
+namespace WSPaludismo.Presenter
+{
+    public class SistemaPresenter
+    {
+        public SistemaResponse GetSistemas(Models.JurisdiccionRequest request)
+        {
+            var mensaje = "";
+            Models.Respuestas.GenericResponse generica;
+            int numero = 0;
+
+            if (request.id == null)
+            {
+                numero = 500;
+                mensaje = "no se recibieron los datos correctamente";
+                generica = new Models.Respuestas.GenericResponse(numero, mensaje);
+                return new Models.Respuestas.SistemaResponse(generica, null);
+            }
+
+            catSistema_Service sistema_Service = new catSistema_Service();
+            BL.objetosBL.Android_App.seguridad.catUsuario_WS_Service usuarioService = new BL.objetosBL.Android_App.seguridad.catUsuario_WS_Service();
+
+            var usuario = usuarioService.GetUsuarioById(Int32.Parse(request.id));
+
+            List<EntidadesPaludismo.Modelos.Android.entomologico.Sistema> lstSistemas = null;
+
+            if (usuario != null)
+            {
+                if (usuario.catJurisdiccionId.HasValue)
+                {
+                    lstSistemas = sistema_Service.GetSistemasByJurisdiccion(usuario.catJurisdiccionId.Value);
+                }
+            }
+
+           
+
+            if (lstSistemas != null && lstSistemas.Count() > 0)
+            {
+                var datos = lstSistemas;
+                numero = 200;
+                mensaje = "Lista de sistemas";
+                generica = new Models.Respuestas.GenericResponse(numero, mensaje);
+                return new Models.Respuestas.SistemaResponse(generica, datos);
+            }
+            else
+            {
+                numero = 500;
+                mensaje = "No se encontraron sistemas para el usuario: " + request.id;
+                generica = new Models.Respuestas.GenericResponse(numero, mensaje);
+                return new Models.Respuestas.SistemaResponse(generica, null);
+            }
+        }
+    }
+}
