@@ -194,7 +194,7 @@ namespace WSPaludismo.Presenter
                                     catPersonaCenso personad = new catPersonaCenso();
                                     relDomicilioPersonaCenso rel = new relDomicilioPersonaCenso();
 
-                                    personad = db.catPersonaCenso.FirstOrDefault(x => x.catPersonaCensoId == elemento.PersonaId);
+                                    personad = db.catPersonaCenso.FirstOrDefault(x => x.catPersonaCensoId == item.PersonaId);
                                     personad.catPersonaCensoEsEliminado = true;
                                     personad.catPersonaCensoFechaEliminacion = DateTime.Now;
                                     personad.catPersonaCensoUsuarioEliminacion = item.DomicilioUsuarioActualizacion;
