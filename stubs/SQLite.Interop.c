@@ -106,56 +106,6 @@ int SI3d45b939740dff51(sqlite3 *db) { return sqlite3_get_autocommit(db); }
 /* sqlite3_changes_interop(db) */
 int SI6e6c544c028b2de9(sqlite3 *db) { return sqlite3_changes(db); }
 
-/* sqlite3_last_insert_rowid(db) */
-sqlite3_int64 SI3f596ca698b243fc(sqlite3 *db) { return sqlite3_last_insert_rowid(db); }
-
-/* sqlite3_table_column_metadata_interop(db, dbName, tableName, columnName, out dataType, out collSeq,
-   out notNull, out primaryKey, out autoInc, out dataTypeLen, out collSeqLen) */
-int SIc8c63d94dd03040b(sqlite3 *db, const char *dbName, const char *table, const char *column,
-                       const char **type, const char **coll, int *notNull, int *primaryKey, int *autoInc,
-                       int *typeLen, int *collLen)
-{
-    int rc = sqlite3_table_column_metadata(db, dbName, table, column, type, coll, notNull, primaryKey, autoInc);
-    with_len(rc == SQLITE_OK ? *type : NULL, typeLen);
-    with_len(rc == SQLITE_OK ? *coll : NULL, collLen);
-    return rc;
-}
-
-/* sqlite3_index_column_info_interop(db, dbName, indexName, columnName, out sortMode, out onError, out collSeq, out collSeqLen):
-   libsqlite3 has no call for this, so it asks PRAGMA index_xinfo and index_list; onError is OE_Abort (2) for a
-   UNIQUE index, OE_None (0) otherwise; the collation name stays valid until the thread's next call. */
-int SI77ffe3fede90bfbb(sqlite3 *db, const char *dbName, const char *index, const char *column,
-                       int *sortMode, int *onError, const char **coll, int *collLen)
-{
-    static _Thread_local char name[256];
-    const char *schema = dbName ? dbName : "main";
-    sqlite3_stmt *stmt;
-    char *sql = sqlite3_mprintf(
-        "SELECT x.\"desc\", x.coll, l.\"unique\" FROM pragma_index_xinfo(?2, ?1) x, pragma_index_list("
-        "(SELECT tbl_name FROM \"%w\".sqlite_master WHERE type = 'index' AND name = ?2), ?1) l "
-        "WHERE l.name = ?2 AND x.name = ?3 COLLATE NOCASE", schema);
-    int rc = sqlite3_prepare_v2(db, sql, -1, &stmt, NULL);
-    sqlite3_free(sql);
-    if (rc != SQLITE_OK)
-        return rc;
-    sqlite3_bind_text(stmt, 1, schema, -1, SQLITE_STATIC);
-    sqlite3_bind_text(stmt, 2, index, -1, SQLITE_STATIC);
-    sqlite3_bind_text(stmt, 3, column, -1, SQLITE_STATIC);
-    rc = sqlite3_step(stmt);
-    if (rc == SQLITE_ROW) {
-        const char *c = (const char *)sqlite3_column_text(stmt, 1);
-        sqlite3_snprintf(sizeof name, name, "%s", c ? c : "");
-        *coll = with_len(name, collLen);
-        *sortMode = sqlite3_column_int(stmt, 0);
-        *onError = sqlite3_column_int(stmt, 2) ? 2 : 0;
-        rc = SQLITE_OK;
-    } else if (rc == SQLITE_DONE) {
-        rc = SQLITE_ERROR;
-    }
-    sqlite3_finalize(stmt);
-    return rc;
-}
-
 /* ---- statement ---- */
 
 /* sqlite3_prepare_interop(db, sql, nBytes, out stmt, out remaining, out remainingLen) */
@@ -193,9 +143,6 @@ int SI31a566678d8c54ab(sqlite3_stmt *stmt) { return sqlite3_bind_parameter_count
 /* sqlite3_bind_parameter_name_interop(stmt, index, out len) */
 const char *SIa9b758d3ae2e9aea(sqlite3_stmt *stmt, int i, int *len) { return with_len(sqlite3_bind_parameter_name(stmt, i), len); }
 
-/* sqlite3_clear_bindings(stmt) */
-int SIa3401e98cbad673e(sqlite3_stmt *stmt) { return sqlite3_clear_bindings(stmt); }
-
 /* sqlite3_bind_null(stmt, index) */
 int SIa618e7f1e95b5c32(sqlite3_stmt *stmt, int i) { return sqlite3_bind_null(stmt, i); }
 
@@ -205,19 +152,10 @@ int SIde347320a2d725fa(sqlite3_stmt *stmt, int i, int v) { return sqlite3_bind_i
 /* sqlite3_bind_int64(stmt, index, value), also sqlite3_bind_uint64 */
 int SI46481015c7f49c68(sqlite3_stmt *stmt, int i, sqlite3_int64 v) { return sqlite3_bind_int64(stmt, i, v); }
 
-/* sqlite3_bind_double(stmt, index, value) */
-int SI5b7374ef2d63d8eb(sqlite3_stmt *stmt, int i, double v) { return sqlite3_bind_double(stmt, i, v); }
-
 /* sqlite3_bind_text(stmt, index, utf8, length, destructor) */
 int SI2bc16556d60ccfcd(sqlite3_stmt *stmt, int i, const char *v, int n, intptr_t d)
 {
     return sqlite3_bind_text(stmt, i, v, n, (destructor_fn)d);
-}
-
-/* sqlite3_bind_blob(stmt, index, bytes, length, destructor) */
-int SId6deafdcc0c75049(sqlite3_stmt *stmt, int i, const void *v, int n, intptr_t d)
-{
-    return sqlite3_bind_blob(stmt, i, v, n, (destructor_fn)d);
 }
 
 /* ---- result columns ---- */
@@ -231,15 +169,6 @@ const char *SI64119fb980b7e962(sqlite3_stmt *stmt, int i, int *len) { return wit
 /* sqlite3_column_decltype_interop(stmt, index, out len) */
 const char *SI8dd2c969f2a6a31e(sqlite3_stmt *stmt, int i, int *len) { return with_len(sqlite3_column_decltype(stmt, i), len); }
 
-/* sqlite3_column_database_name_interop(stmt, index, out len) */
-const char *SI7da3b9691a73b4a2(sqlite3_stmt *stmt, int i, int *len) { return with_len(sqlite3_column_database_name(stmt, i), len); }
-
-/* sqlite3_column_table_name_interop(stmt, index, out len) */
-const char *SI0fe7fecb92f1b44b(sqlite3_stmt *stmt, int i, int *len) { return with_len(sqlite3_column_table_name(stmt, i), len); }
-
-/* sqlite3_column_origin_name_interop(stmt, index, out len) */
-const char *SIdeb28053ce71d5b4(sqlite3_stmt *stmt, int i, int *len) { return with_len(sqlite3_column_origin_name(stmt, i), len); }
-
 /* sqlite3_column_type(stmt, index) */
 int SI4983499b64278231(sqlite3_stmt *stmt, int i) { return sqlite3_column_type(stmt, i); }
 
@@ -249,9 +178,6 @@ int SIbff6307869d58daf(sqlite3_stmt *stmt, int i) { return sqlite3_column_int(st
 /* sqlite3_column_int64(stmt, index) */
 sqlite3_int64 SIf8364af380546f2d(sqlite3_stmt *stmt, int i) { return sqlite3_column_int64(stmt, i); }
 
-/* sqlite3_column_double(stmt, index) */
-double SIa3f7b31190ce0815(sqlite3_stmt *stmt, int i) { return sqlite3_column_double(stmt, i); }
-
 /* sqlite3_column_text_interop(stmt, index, out len) */
 const unsigned char *SIe2cb515ade8c0235(sqlite3_stmt *stmt, int i, int *len)
 {
@@ -259,9 +185,3 @@ const unsigned char *SIe2cb515ade8c0235(sqlite3_stmt *stmt, int i, int *len)
     *len = s ? sqlite3_column_bytes(stmt, i) : 0;
     return s;
 }
-
-/* sqlite3_column_blob(stmt, index) */
-const void *SIbc9b0b73a965892b(sqlite3_stmt *stmt, int i) { return sqlite3_column_blob(stmt, i); }
-
-/* sqlite3_column_bytes(stmt, index) */
-int SId99ac2a61d035e11(sqlite3_stmt *stmt, int i) { return sqlite3_column_bytes(stmt, i); }
