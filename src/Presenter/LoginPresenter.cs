@@ -68,6 +68,7 @@ namespace WSPaludismo.Presenter
             }
             catch (Exception)
             {
+                textoEncriptado = null;
             }
             return textoEncriptado;
         }

@@ -15,9 +15,7 @@ namespace WSPaludismo.Tests
 
         private JObject Account(string credenciales)
         {
-            string cuerpo = Cliente.PostAsync("http://localhost/api/Account?credenciales=" + Uri.EscapeDataString(credenciales), null)
-                .Result.Content.ReadAsStringAsync().Result;
-            return (JObject)JObject.Parse(JsonConvert.DeserializeObject<string>(cuerpo))["respuesta"];
+            return (JObject)Post("api/Account", JsonConvert.SerializeObject(credenciales))["respuesta"];
         }
 
         [Fact]
@@ -66,6 +64,16 @@ namespace WSPaludismo.Tests
         public void AccountConTextoQueNoEsJsonDa400()
         {
             Assert.Equal("400", (string)Account("usuario=brigadista")["code"]);
+        }
+
+        [Fact]
+        public void AccountNoTomaLasCredencialesDeLaUrl()
+        {
+            string credenciales = Uri.EscapeDataString("{\"usuario\":\"brigadista\",\"password\":\"secreta\"}");
+            var r = (JObject)Post("api/Account?credenciales=" + credenciales, null)["respuesta"];
+
+            Assert.Equal("400", (string)r["code"]);
+            Assert.Equal("", (string)r["object:"]);
         }
     }
 }

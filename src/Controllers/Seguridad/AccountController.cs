@@ -14,7 +14,7 @@ namespace WSPaludismo.Controllers.Seguridad
     /// </summary>
     public class AccountController : ApiController
     {
-        public IHttpActionResult Login(string credenciales)
+        public IHttpActionResult Login([FromBody] string credenciales)
         {
             // Every branch below appends the rest of the envelope to this prefix.
             String json = "{'respuesta':{'code':";           
@@ -26,17 +26,17 @@ namespace WSPaludismo.Controllers.Seguridad
 
             if (IsValidJson(credenciales))
             {
-                Dictionary<string, string> myDeserializedObjList = new JavaScriptSerializer().Deserialize<Dictionary<string, string>>(credenciales);
-
-                String usernam = myDeserializedObjList["usuario"];
-                String pass = myDeserializedObjList["password"];
-
-                // The user is looked up before the status code is known; the switch decides
-                // whether it is returned.
-                dynamic gusuario = lUsuarioServicio.GetUsuarioByCredenciales(usernam, pass);
-                
                 try
                 {
+                    Dictionary<string, string> myDeserializedObjList = new JavaScriptSerializer().Deserialize<Dictionary<string, string>>(credenciales);
+
+                    String usernam = myDeserializedObjList["usuario"];
+                    String pass = myDeserializedObjList["password"];
+
+                    // The user is looked up before the status code is known; the switch decides
+                    // whether it is returned.
+                    dynamic gusuario = lUsuarioServicio.GetUsuarioByCredenciales(usernam, pass);
+
                     Int32 lCode = lUsuarioServicio.ExisteUsuarioByCredenciales(usernam, pass);
 
                     // Only code 500 keeps the user; every other code clears it so no user data is
@@ -88,14 +88,18 @@ namespace WSPaludismo.Controllers.Seguridad
                                 {
                                     json += "'" + lCode + "','messege':'" + resultado + "','object:':''}}";
                                 }
+                                else
+                                {
+                                    json += "'" + lCode + "','messege':'" + resultado + "','object:':''}}";
+                                }
                             }
                         }
                     }                    
                 }
                 catch (Exception)
                 {
-                    // Any failure in the code lookup, message lookup or serialization becomes a
-                    // 400 reply.
+                    // Any failure in reading the credentials, the code lookup, message lookup or
+                    // serialization becomes a 400 reply.
                     resultado = lResponseServicio.GetResponseByCode(400).tblResponseMensaje;
 
                     json += "'" + 400 + "','messege':'" + resultado + "','object:':''}}";

@@ -48,7 +48,8 @@ namespace BL.objetosBL.Android_App.seguridad
             {
                 return 460;
             }
-            return LoginPresenter.Desencriptar(usuario.catUsuarioPassword) == pass ? 500 : 461;
+            string clave = LoginPresenter.Desencriptar(usuario.catUsuarioPassword);
+            return clave != null && clave == pass ? 500 : 461;
         }
     }
 }
