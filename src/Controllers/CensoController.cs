@@ -21,7 +21,7 @@ namespace WSPaludismo.Controllers
         public string Post([FromBody] CensoRequest request)
         {
             CensoPresenter presenter = new CensoPresenter();
-            Models.Respuestas.CensoResponse response = presenter.getCensoWithDate(request.fecha);
+            Models.Respuestas.CensoResponse response = presenter.getCensoWithDate(request?.fecha);
             string serialize = Newtonsoft.Json.JsonConvert.SerializeObject(response);
             return serialize;
         }

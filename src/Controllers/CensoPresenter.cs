@@ -21,7 +21,8 @@ namespace WSPaludismo.Controllers
             string mensaje = "";
             Models.Respuestas.GenericResponse genericResponse;
             int codigo = 0;
-            if (fecha == null)
+            DateTime dia;
+            if (fecha == null || !DateTime.TryParse(fecha, out dia))
             {
                 codigo = 500;
                 mensaje = "se necesita la fecha";
@@ -30,7 +31,7 @@ namespace WSPaludismo.Controllers
             }
             else
             {
-                var censo = service.GetCensoByFecha(Convert.ToDateTime(fecha));
+                var censo = service.GetCensoByFecha(dia);
                 if (censo == null)
                 {
                     codigo = 500;

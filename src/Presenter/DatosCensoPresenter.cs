@@ -38,7 +38,7 @@ namespace WSPaludismo.Presenter
                     else
                     {
                         Generico metodoGenerico = new Generico();
-                        int censoId = datos[0].domicilio[0].tblCensoId;
+                        int censoId = datos.FirstOrDefault()?.domicilio?.FirstOrDefault()?.tblCensoId ?? 0;
 
                         if (MapearDomicilios2(datos))
                         {
@@ -195,6 +195,11 @@ namespace WSPaludismo.Presenter
                                     relDomicilioPersonaCenso rel = new relDomicilioPersonaCenso();
 
                                     personad = db.catPersonaCenso.FirstOrDefault(x => x.catPersonaCensoId == item.PersonaId);
+                                    if (personad == null)
+                                    {
+                                        //Persona nueva que no se guardó: no hay nada que eliminar
+                                        continue;
+                                    }
                                     personad.catPersonaCensoEsEliminado = true;
                                     personad.catPersonaCensoFechaEliminacion = DateTime.Now;
                                     personad.catPersonaCensoUsuarioEliminacion = item.DomicilioUsuarioActualizacion;
@@ -207,6 +212,11 @@ namespace WSPaludismo.Presenter
                                 relacionCensoDomicilio = db.relCensoDomicilio.FirstOrDefault(x => x.tblCensoId == elemento.tblCensoId && x.catDomicilioCensoId == domicilio.catDomicilioCensoId);
                                 db.Entry(relacionCensoDomicilio).State = EntityState.Deleted;
 
+                                break;
+                            }
+                            else if (elemento.accionDomicilio == 3)
+                            {
+                                //Domicilio eliminado que nunca se guardó: no hay nada que eliminar ni insertar
                                 break;
                             }
                             else
@@ -261,7 +271,7 @@ namespace WSPaludismo.Presenter
                             persona = db.catPersonaCenso.FirstOrDefault(x => x.catPersonaCensoId == elemento.PersonaId);
                             persona.catPersonaCensoAntecedentePaludismo = elemento.PersonaAntecedentePaludismo;
                             persona.catPersonaCensoCama = elemento.PersonaNumeroCama;
-                            persona.catPersonaCensoFechaActualizacion = elemento.DomicilioFechaActualizacion;
+                            persona.catPersonaCensoFechaActualizacion = elemento.PersonaFechaActualizacion;
                             persona.catPersonaCensoFechaNacimiento = elemento.PersonaFechaNacimiento;
                             persona.catPersonaCensoMaterno = elemento.PersonaMaterno;
                             persona.catPersonaCensoNombre = elemento.PersonaNombre;
@@ -303,7 +313,7 @@ namespace WSPaludismo.Presenter
                             persona.catPersonaCensoEsInsertadoReplica = false;
                             persona.catSexoId = elemento.catSexoId;
 
-                            persona.catPersonaCensoFechaRegistro = elemento.DomicilioFechaRegistro;
+                            persona.catPersonaCensoFechaRegistro = elemento.PersonaFechaRegistro;
                             persona.catPersonaCensoUsuarioRegistro = elemento.DomicilioUsuarioRegistro;
 
 

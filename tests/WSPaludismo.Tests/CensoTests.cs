@@ -128,7 +128,8 @@ namespace WSPaludismo.Tests
             Assert.Equal("Calle 10", Sql("SELECT catDomicilioCensoCalle FROM catDomicilioCenso WHERE catDomicilioCensoId = " + d));
             Assert.Equal("Rosa Maria", Sql("SELECT catPersonaCensoNombre FROM catPersonaCenso WHERE catPersonaCensoId = " + p1));
 
-            Subir(Fila(d, p1, 3, "Rosa Maria", "Calle 10"), Fila(d, p2, 3, "Pedro", "Calle 10"));
+            // Una persona nueva, que nunca se guardó, en el domicilio que se elimina.
+            Subir(Fila(d, p1, 3, "Rosa Maria", "Calle 10"), Fila(d, p2, 3, "Pedro", "Calle 10"), Fila(d, 0, 3, "Nueva", "Calle 10"));
             Assert.Equal("1", Sql("SELECT catDomicilioCensoEsEliminado FROM catDomicilioCenso WHERE catDomicilioCensoId = " + d));
             Assert.Equal("2", Sql("SELECT count(*) FROM catPersonaCenso WHERE catPersonaCensoEsEliminado = 1 AND catPersonaCensoId IN (" + p1 + "," + p2 + ")"));
             Assert.Equal("0", Sql("SELECT count(*) FROM relDomicilioPersonaCenso WHERE catDomicilioCensoId = " + d));
