@@ -13,7 +13,7 @@ namespace WSPaludismo.Controllers
         public string Post([FromBody] GenericoRequest request)
         {
             GenericoPresenter presenter = new GenericoPresenter();
-            Models.Respuestas.GenericoResponse response = presenter.getListaCensoswithIdUser(request.idUser);
+            Models.Respuestas.GenericoResponse response = presenter.getListaCensoswithIdUser(request?.idUser);
             string serialize = Newtonsoft.Json.JsonConvert.SerializeObject(response);
             return serialize;
         }
@@ -29,7 +29,7 @@ namespace WSPaludismo.Controllers
         public string Post([FromBody] EncuestaPabellonesRequest request)
         {
             GenericoPresenter presenter = new GenericoPresenter();
-            Models.Respuestas.EncuestaPabellonesReponse response = presenter.getListaEncuestaswithIdUser(request.idUser);
+            Models.Respuestas.EncuestaPabellonesReponse response = presenter.getListaEncuestaswithIdUser(request?.idUser);
             string serialize = Newtonsoft.Json.JsonConvert.SerializeObject(response);
             return serialize;
         }

@@ -13,7 +13,8 @@ namespace WSPaludismo.Presenter
             BL.objetosBL.Android_App.generico.Generico service = new BL.objetosBL.Android_App.generico.Generico();
             String message = "";
             int codigo = 0;
-            if (id == null)
+            int idUser;
+            if (!int.TryParse(id, out idUser))
             {
                 message = "id es null";
                 codigo = 500;
@@ -23,19 +24,23 @@ namespace WSPaludismo.Presenter
             else
             {
 
-                var info = service.GetDatosInicioByUsuarioId(int.Parse(id));
+                var info = service.GetDatosInicioByUsuarioId(idUser);
                 if (info == null || info.Count == 0)
                 {
                     BL.objetosBL.Android_App.ubicacion.catJurisdiccion_Service servicio_subiplan = new BL.objetosBL.Android_App.ubicacion.catJurisdiccion_Service();
                     BL.objetosBL.Android_App.censo.tblCenso_Service serviceCenso = new BL.objetosBL.Android_App.censo.tblCenso_Service();
                     BL.objetosBL.seguridad.catUsuario_Service serviceUsuario = new BL.objetosBL.seguridad.catUsuario_Service();
 
-                    EntidadesPaludismo.catUsuario actualUser = serviceUsuario.GetUsuarioById(int.Parse(id));
-                    EntidadesPaludismo.catJurisdiccion jurisdiccion = actualUser.catJurisdiccion;
+                    EntidadesPaludismo.catUsuario actualUser = serviceUsuario.GetUsuarioById(idUser);
+                    EntidadesPaludismo.catJurisdiccion jurisdiccion = actualUser?.catJurisdiccion;
                     EntidadesPaludismo.tblCenso censo = serviceCenso.GetCensoByFechaE(DateTime.Today);
 
                     message = "no existen censos";
                     codigo = 500;
+                    if (jurisdiccion == null)
+                    {
+                        return new GenericoResponse(new GenericResponse(codigo, message), null);
+                    }
                     List<EntidadesPaludismo.sp_Devuelve_DatosInicio_ByJurisdiccion_Result> listaResult = new List<EntidadesPaludismo.sp_Devuelve_DatosInicio_ByJurisdiccion_Result>();
                     EntidadesPaludismo.sp_Devuelve_DatosInicio_ByJurisdiccion_Result resultado = new EntidadesPaludismo.sp_Devuelve_DatosInicio_ByJurisdiccion_Result();
                     resultado.catJurisdiccionId = jurisdiccion.catJurisdiccionId;
@@ -45,17 +50,17 @@ namespace WSPaludismo.Presenter
                     resultado.catMunicipioClave = "";
                     resultado.catMunicipioClaveCompuesta = "";
                     resultado.catMunicipionNombre = "";
-                    resultado.catEstadoId = actualUser.catEstadoId.Value;
+                    resultado.catEstadoId = actualUser.catEstadoId.GetValueOrDefault();
                     resultado.catLocalidadId = 0;
                     resultado.catLocalidadClave = "";
                     resultado.catLocalidadClaveCompuesta = "";
                     resultado.catLocalidadNombre = "";
 
-                    resultado.tblCensoId = censo.tblCensoId;
-                    resultado.tblCensoFechaFin = censo.tblCensoFechaFin;
-                    resultado.tblCensoFechaInicio = censo.tblCensoFechaInicio;
-                    resultado.tblCensoAnio = censo.tblCensoAnio;
-                    resultado.tblCensoFolio = censo.tblCensoFolio;
+                    resultado.tblCensoId = censo?.tblCensoId ?? 0;
+                    resultado.tblCensoFechaFin = censo?.tblCensoFechaFin;
+                    resultado.tblCensoFechaInicio = censo?.tblCensoFechaInicio;
+                    resultado.tblCensoAnio = censo?.tblCensoAnio ?? 0;
+                    resultado.tblCensoFolio = censo?.tblCensoFolio;
 
                     resultado.DomicilioId = -500;
                     resultado.DomicilioNumeroCENEP = "";
@@ -115,7 +120,8 @@ namespace WSPaludismo.Presenter
             BL.objetosBL.Android_App.generico.Generico service = new BL.objetosBL.Android_App.generico.Generico();
             String message = "";
             int codigo = 0;
-            if (id == null)
+            int idUser;
+            if (!int.TryParse(id, out idUser))
             {
                 message = "id es null";
                 codigo = 500;
@@ -124,7 +130,7 @@ namespace WSPaludismo.Presenter
             }
             else
             {
-                var info = service.GetEncuestasPabellonesInicioByUsuarioId(int.Parse(id));
+                var info = service.GetEncuestasPabellonesInicioByUsuarioId(idUser);
                 if (info == null)
                 {
                     message = "no existen encuestas";

@@ -82,6 +82,19 @@ namespace WSPaludismo.Tests
         }
 
         [Fact]
+        public void SinCensoAbiertoLaFilaDeInicioNoTieneCenso()
+        {
+            Sql("UPDATE tblCenso SET tblCensoFechaFin = '2020-12-31 00:00:00' WHERE tblCensoId = 1;");
+
+            var r = Post("api/v1/generico", "{\"idUser\":\"1\"}");
+
+            Assert.Equal("no existen censos", (string)r["GenericResponse"]["message"]);
+            var fila = r["Response"].Single();
+            Assert.Equal(1, (int)fila["catJurisdiccionId"]);
+            Assert.Equal(0, (int)fila["tblCensoId"]);
+        }
+
+        [Fact]
         public void EncuestasSonLasDeLosDomiciliosDelCensoAbierto()
         {
             var r = Post("api/v1/generico/encuesta", "{\"idUser\":\"1\"}");
