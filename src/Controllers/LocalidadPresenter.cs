@@ -22,7 +22,8 @@ namespace WSPaludismo.Controllers
             String mensaje = "";
             Models.Respuestas.GenericResponse genericResponse;
             int codigo = 0;
-            if (request.id == null)
+            int idUsuario;
+            if (request == null || !int.TryParse(request.id, out idUsuario))
             {
                 codigo = 500;
                 mensaje = "no se recibieron los datos correctamente";
@@ -33,8 +34,8 @@ namespace WSPaludismo.Controllers
             {
                 BL.objetosBL.Android_App.ubicacion.catLocalidad_Service serviceLocalidad = new BL.objetosBL.Android_App.ubicacion.catLocalidad_Service();
                 BL.objetosBL.Android_App.seguridad.catUsuario_WS_Service serviceUsuario = new BL.objetosBL.Android_App.seguridad.catUsuario_WS_Service();
-                int jur = serviceUsuario.GetUsuarioById(int.Parse(request.id)).catJurisdiccionId.Value;
-                var localidades = serviceLocalidad.GetLocalidadesByJurisdiccion(jur);
+                int? jur = serviceUsuario.GetUsuarioById(idUsuario)?.catJurisdiccionId;
+                var localidades = jur.HasValue ? serviceLocalidad.GetLocalidadesByJurisdiccion(jur.Value) : null;
                 if (localidades != null)
                 {
                     List<EntidadesPaludismo.catLocalidad> localities = localidades;

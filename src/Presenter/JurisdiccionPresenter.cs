@@ -13,7 +13,8 @@ namespace WSPaludismo.Presenter
         {
             JurisdiccionResponse resultado;
             GenericResponse response;
-            if (jurisdiccion == null)
+            int idJurisdiccion;
+            if (jurisdiccion == null || !Int32.TryParse(jurisdiccion.id, out idJurisdiccion))
             {
                 int codigo = 500;
                 string error = "catJurisdiccionId null";
@@ -24,7 +25,7 @@ namespace WSPaludismo.Presenter
             {
                 BL.objetosBL.Android_App.ubicacion.catJurisdiccion_Service servicioJurisdiccion = new BL.objetosBL.Android_App.ubicacion.catJurisdiccion_Service();
 
-                var dynamicJuris = servicioJurisdiccion.GetJurisdiccionById(Int32.Parse(jurisdiccion.id));
+                var dynamicJuris = servicioJurisdiccion.GetJurisdiccionById(idJurisdiccion);
 
                 if (dynamicJuris == null)
                 {

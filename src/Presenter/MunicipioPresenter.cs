@@ -12,7 +12,8 @@ namespace WSPaludismo.Presenter
         public MunicipioResponse getMunicipios(JurisdiccionRequest jurisdiccion){
             MunicipioResponse resultado;
             GenericResponse response;
-            if (jurisdiccion == null)
+            int idUsuario;
+            if (jurisdiccion == null || !Int32.TryParse(jurisdiccion.id, out idUsuario))
             {
                 int codigo = 500;
                 string error = "catJurisdiccionId null";
@@ -23,8 +24,8 @@ namespace WSPaludismo.Presenter
             {
                 BL.objetosBL.Android_App.ubicacion.catMunicipio_Service servicioMunicipio = new BL.objetosBL.Android_App.ubicacion.catMunicipio_Service();
                 BL.objetosBL.Android_App.seguridad.catUsuario_WS_Service servicioUsuario = new BL.objetosBL.Android_App.seguridad.catUsuario_WS_Service();
-                var catJurisdiccionId = servicioUsuario.GetUsuarioById(Int32.Parse(jurisdiccion.id)).catJurisdiccionId.Value;
-                var dynamicMunicipios = servicioMunicipio.GetMunicipiosByJurisdiccion(catJurisdiccionId);
+                var catJurisdiccionId = servicioUsuario.GetUsuarioById(idUsuario)?.catJurisdiccionId;
+                var dynamicMunicipios = catJurisdiccionId.HasValue ? servicioMunicipio.GetMunicipiosByJurisdiccion(catJurisdiccionId.Value) : null;
 
                 if (dynamicMunicipios == null)
                 {

@@ -8,6 +8,7 @@ namespace WSPaludismo.Tests
         public UbicacionTests()
         {
             SembrarUbicaciones();
+            Sql("INSERT INTO catUsuario VALUES (4, 'sinjurisdiccion', 'x', NULL, 1, NULL, NULL, 7, NULL);");
         }
 
         [Fact]
@@ -43,6 +44,8 @@ namespace WSPaludismo.Tests
         [InlineData("api/v1/jurisdiccion", "{\"id\":\"99\"}", "Jurisdicciones no encontradas")]
         [InlineData("api/v1/jurisdiccion", null, "catJurisdiccionId null")]
         [InlineData("api/v1/localidades", "{\"id\":null}", "no se recibieron los datos correctamente")]
+        [InlineData("api/v1/municipios", "{\"id\":\"99\"}", "Municipios no encontrados")]
+        [InlineData("api/v1/municipios", "{\"id\":\"4\"}", "Municipios no encontrados")]
         public void SolicitudesSinDatosValidosDan500(string ruta, string cuerpo, string mensaje)
         {
             var r = Post(ruta, cuerpo);
