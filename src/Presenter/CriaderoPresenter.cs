@@ -15,8 +15,9 @@ namespace WSPaludismo.Presenter
             var mensaje = "";
             GenericResponse generica;
             int numero = 0;
+            int idUsuario;
 
-            if (request.id == null)
+            if (request == null || !Int32.TryParse(request.id, out idUsuario))
             {
                 numero = 500;
                 mensaje = "no se recibieron los datos correctamente";
@@ -27,7 +28,7 @@ namespace WSPaludismo.Presenter
             catCriadero_Service criadero_Service = new catCriadero_Service();
             BL.objetosBL.Android_App.seguridad.catUsuario_WS_Service usuarioService = new BL.objetosBL.Android_App.seguridad.catUsuario_WS_Service();
 
-            var usuario = usuarioService.GetUsuarioById(Int32.Parse(request.id));
+            var usuario = usuarioService.GetUsuarioById(idUsuario);
 
             List<Criadero> lstCriaderos = null;
 

@@ -14,8 +14,9 @@ namespace WSPaludismo.Presenter
             var mensaje = "";
             Models.Respuestas.GenericResponse generica;
             int numero = 0;
+            int idUsuario;
 
-            if (request.id == null)
+            if (request == null || !Int32.TryParse(request.id, out idUsuario))
             {
                 numero = 500;
                 mensaje = "no se recibieron los datos correctamente";
@@ -26,7 +27,7 @@ namespace WSPaludismo.Presenter
             catSistema_Service sistema_Service = new catSistema_Service();
             BL.objetosBL.Android_App.seguridad.catUsuario_WS_Service usuarioService = new BL.objetosBL.Android_App.seguridad.catUsuario_WS_Service();
 
-            var usuario = usuarioService.GetUsuarioById(Int32.Parse(request.id));
+            var usuario = usuarioService.GetUsuarioById(idUsuario);
 
             List<EntidadesPaludismo.Modelos.Android.entomologico.Sistema> lstSistemas = null;
 
