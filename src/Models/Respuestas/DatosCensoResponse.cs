@@ -13,7 +13,7 @@ namespace WSPaludismo.Models.Respuestas
             get { return _genericResponse; }
             set
             {
-                if (value.Equals(null))
+                if (value == null)
                 {
                     Console.WriteLine("Agruege GenericResponse a CensoResponse");
                 }

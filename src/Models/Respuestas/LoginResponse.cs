@@ -17,7 +17,7 @@ namespace WSPaludismo.Models.Respuestas
             }
             set
             {
-                if (value.Equals(null))
+                if (value == null)
                 {
                     Console.WriteLine("Agruege GenericResponse a LoginResponse");
                 }

@@ -14,7 +14,7 @@ namespace WSPaludismo.Models.Respuestas
             get { return _genericResponse; }
             set
             {
-                if (value.Equals(null))
+                if (value == null)
                 {
                     Console.WriteLine("Agruege GenericResponse a LoginResponse");
                 }
