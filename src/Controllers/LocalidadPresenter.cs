@@ -38,8 +38,7 @@ namespace WSPaludismo.Controllers
                 var localidades = jur.HasValue ? serviceLocalidad.GetLocalidadesByJurisdiccion(jur.Value) : null;
                 if (localidades != null)
                 {
-                    List<EntidadesPaludismo.catLocalidad> localities = localidades;
-                    List<WSPaludismo.Models.Localidad> localidadesObtenidas = parseToLocalidadModel(localities);
+                    List<WSPaludismo.Models.Localidad> localidadesObtenidas = parseToLocalidadModel(localidades);
                     codigo = 200;
                     mensaje = "Lista de localidades";
                     genericResponse = new GenericResponse(codigo, mensaje);

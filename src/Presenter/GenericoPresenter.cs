@@ -27,7 +27,6 @@ namespace WSPaludismo.Presenter
                 var info = service.GetDatosInicioByUsuarioId(idUser);
                 if (info == null || info.Count == 0)
                 {
-                    BL.objetosBL.Android_App.ubicacion.catJurisdiccion_Service servicio_subiplan = new BL.objetosBL.Android_App.ubicacion.catJurisdiccion_Service();
                     BL.objetosBL.Android_App.censo.tblCenso_Service serviceCenso = new BL.objetosBL.Android_App.censo.tblCenso_Service();
                     BL.objetosBL.seguridad.catUsuario_Service serviceUsuario = new BL.objetosBL.seguridad.catUsuario_Service();
 
@@ -101,9 +100,8 @@ namespace WSPaludismo.Presenter
 
                     listaResult.Add(resultado);
 
-                    dynamic data = listaResult;
                     GenericResponse resp = new GenericResponse(codigo, message);
-                    return new GenericoResponse(resp, data);
+                    return new GenericoResponse(resp, listaResult);
                 }
                 else
                 {
@@ -184,8 +182,8 @@ namespace WSPaludismo.Presenter
 
         public Censo ConvierteDynamicToCenso(dynamic censo)
         {
-            EntidadesPaludismo.tblCenso c = (EntidadesPaludismo.tblCenso)censo;
-            Censo model = new Censo((int)c.tblCensoId, c.tblCensoFolio, c.tblCensoFechaInicio,c.tblCensoFechaFin, c.tblCensoAnio);
+            EntidadesPaludismo.tblCenso c = censo;
+            Censo model = new Censo(c.tblCensoId, c.tblCensoFolio, c.tblCensoFechaInicio,c.tblCensoFechaFin, c.tblCensoAnio);
             return model;
         }
     }

@@ -21,8 +21,7 @@ namespace WSPaludismo.Presenter
             if (user != null)
             {
                 int codigo = 500;
-                var userDynamic = user;
-                UsuarioBD userBD = ConvierteDynamicToUsuarioBD(userDynamic);
+                UsuarioBD userBD = ConvierteDynamicToUsuarioBD(user);
                 userBD.catUsuarioPassword = Desencriptar(userBD.catUsuarioPassword);
                 userBD.catUsuarioPassword = hashMD5(userBD.catUsuarioPassword);
 

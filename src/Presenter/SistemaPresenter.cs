@@ -43,11 +43,10 @@ namespace WSPaludismo.Presenter
 
             if (lstSistemas != null && lstSistemas.Count() > 0)
             {
-                var datos = lstSistemas;
                 numero = 200;
                 mensaje = "Lista de sistemas";
                 generica = new Models.Respuestas.GenericResponse(numero, mensaje);
-                return new Models.Respuestas.SistemaResponse(generica, datos);
+                return new Models.Respuestas.SistemaResponse(generica, lstSistemas);
             }
             else
             {
