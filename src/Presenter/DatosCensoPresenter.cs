@@ -20,7 +20,7 @@ namespace WSPaludismo.Presenter
         public DatosCensoResponse setDatos(List<PaqueteDomicilio> datos, string token)
         {
             string msg = "";
-            GenericResponse r = null; ;
+            GenericResponse r = null;
             tblToken_Service tokenService = new tblToken_Service();
             int code = 0;
 
@@ -37,9 +37,6 @@ namespace WSPaludismo.Presenter
                     }
                     else
                     {
-                        Generico metodoGenerico = new Generico();
-                        int censoId = datos.FirstOrDefault()?.domicilio?.FirstOrDefault()?.tblCensoId ?? 0;
-
                         if (MapearDomicilios2(datos))
                         {
                             if (db.SaveChanges() > 0)
@@ -102,7 +99,7 @@ namespace WSPaludismo.Presenter
         public DatosCensoResponse sinDatos()
         {
             string msg = "";
-            GenericResponse r = null; ;
+            GenericResponse r = null;
             int code = 0;
 
             code = 200;
@@ -117,7 +114,6 @@ namespace WSPaludismo.Presenter
             catDomicilioCenso_Service domicilioService = new catDomicilioCenso_Service();
             catPersonaCenso_Service personaService = new catPersonaCenso_Service();
 
-            int domicilioIdTemp = -1;
             try
             {
                 foreach (var paqueteActual in paquete)
@@ -149,7 +145,6 @@ namespace WSPaludismo.Presenter
 
                             if (existeDomicilio && elemento.accionDomicilio != 3)
                             {
-                                domicilio = new catDomicilioCenso();
                                 domicilio = db.catDomicilioCenso.FirstOrDefault(x => x.catDomicilioCensoId == elemento.DomicilioId);
                                 domicilio.catDomicilioCensoActualizacion = elemento.DomicilioFechaActualizacion;
                                 domicilio.catDomicilioCensoCalle = elemento.catDomicilioCensoCalle;
@@ -180,7 +175,6 @@ namespace WSPaludismo.Presenter
                             else if (existeDomicilio && elemento.accionDomicilio == 3)
                             {
 
-                                domicilio = new catDomicilioCenso();
                                 domicilio = db.catDomicilioCenso.FirstOrDefault(x => x.catDomicilioCensoId == elemento.DomicilioId);
                                 domicilio.catDomicilioCensoEsEliminado = true;
                                 domicilio.catDomicilioCensoFechaEliminacion = DateTime.Now;
@@ -191,21 +185,18 @@ namespace WSPaludismo.Presenter
                                 foreach (var item in paqueteActual.domicilio)
                                 {
 
-                                    catPersonaCenso personad = new catPersonaCenso();
-                                    relDomicilioPersonaCenso rel = new relDomicilioPersonaCenso();
-
-                                    personad = db.catPersonaCenso.FirstOrDefault(x => x.catPersonaCensoId == item.PersonaId);
-                                    if (personad == null)
+                                    catPersonaCenso personaEliminada = db.catPersonaCenso.FirstOrDefault(x => x.catPersonaCensoId == item.PersonaId);
+                                    if (personaEliminada == null)
                                     {
                                         //Persona nueva que no se guardó: no hay nada que eliminar
                                         continue;
                                     }
-                                    personad.catPersonaCensoEsEliminado = true;
-                                    personad.catPersonaCensoFechaEliminacion = DateTime.Now;
-                                    personad.catPersonaCensoUsuarioEliminacion = item.DomicilioUsuarioActualizacion;
+                                    personaEliminada.catPersonaCensoEsEliminado = true;
+                                    personaEliminada.catPersonaCensoFechaEliminacion = DateTime.Now;
+                                    personaEliminada.catPersonaCensoUsuarioEliminacion = item.DomicilioUsuarioActualizacion;
 
-                                    rel = db.relDomicilioPersonaCenso.FirstOrDefault(x => x.catPersonaCensoId == personad.catPersonaCensoId && x.catDomicilioCensoId == domicilio.catDomicilioCensoId);
-                                    db.Entry(personad).State = EntityState.Modified;
+                                    relDomicilioPersonaCenso rel = db.relDomicilioPersonaCenso.FirstOrDefault(x => x.catPersonaCensoId == personaEliminada.catPersonaCensoId && x.catDomicilioCensoId == domicilio.catDomicilioCensoId);
+                                    db.Entry(personaEliminada).State = EntityState.Modified;
                                     db.Entry(rel).State = EntityState.Deleted;
                                 }
 
@@ -333,7 +324,7 @@ namespace WSPaludismo.Presenter
 
                 success = true;
             }
-            catch (Exception err)
+            catch (Exception)
             {
                 success = false;
                 return success;
@@ -356,7 +347,7 @@ namespace WSPaludismo.Presenter
                 }
                 success = true;
             }
-            catch (Exception err)
+            catch (Exception)
             {
 
                 success = false;

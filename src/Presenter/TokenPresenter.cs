@@ -9,7 +9,6 @@ namespace WSPaludismo.Presenter
         public TokenResponse GetTokenBySession()
         {
 
-            BL.objetosBL.Android_App.generico.Generico generico = new BL.objetosBL.Android_App.generico.Generico();
             BL.objetosBL.Web_App.generico.tblToken_Service token_Service = new BL.objetosBL.Web_App.generico.tblToken_Service();
 
             var mensaje = "";
@@ -17,21 +16,21 @@ namespace WSPaludismo.Presenter
             int numero = 0;
 
 
-            var json = token_Service.SaveToken();
+            var token = token_Service.SaveToken();
 
-            if (String.IsNullOrEmpty(json.ToString()))
+            if (String.IsNullOrEmpty(token.ToString()))
             {
                 mensaje = "No se generó el token";
                 numero = 500;
                 generica = new Models.Respuestas.GenericResponse(numero, mensaje);
-                return new Models.Respuestas.TokenResponse(generica, json.ToString());
+                return new Models.Respuestas.TokenResponse(generica, token.ToString());
             }
             else
             {
                 mensaje = "Se genero el token correctamente";
                 numero = 200;
                 generica = new Models.Respuestas.GenericResponse(numero, mensaje);
-                return new Models.Respuestas.TokenResponse(generica, json.ToString());
+                return new Models.Respuestas.TokenResponse(generica, token.ToString());
             }
         }
     }

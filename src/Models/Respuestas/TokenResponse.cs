@@ -8,7 +8,6 @@ namespace WSPaludismo.Models.Respuestas
 
         private GenericResponse _genericResponse;
         private string _token;
-        private bool _datosGuardados;
 
         public GenericResponse GenericResponse
         {
