@@ -28,16 +28,16 @@ namespace WSPaludismo.Controllers.Seguridad
             {
                 try
                 {
-                    Dictionary<string, string> myDeserializedObjList = new JavaScriptSerializer().Deserialize<Dictionary<string, string>>(credenciales);
+                    Dictionary<string, string> datosCredenciales = new JavaScriptSerializer().Deserialize<Dictionary<string, string>>(credenciales);
 
-                    String usernam = myDeserializedObjList["usuario"];
-                    String pass = myDeserializedObjList["password"];
+                    String login = datosCredenciales["usuario"];
+                    String pass = datosCredenciales["password"];
 
                     // The user is looked up before the status code is known; the switch decides
                     // whether it is returned.
-                    dynamic gusuario = lUsuarioServicio.GetUsuarioByCredenciales(usernam, pass);
+                    dynamic usuario = lUsuarioServicio.GetUsuarioByCredenciales(login, pass);
 
-                    Int32 lCode = lUsuarioServicio.ExisteUsuarioByCredenciales(usernam, pass);
+                    Int32 lCode = lUsuarioServicio.ExisteUsuarioByCredenciales(login, pass);
 
                     // Only code 500 keeps the user; every other code clears it so no user data is
                     // sent.
@@ -46,45 +46,45 @@ namespace WSPaludismo.Controllers.Seguridad
                         case 500:
                             break;
                         case 459:
-                            gusuario = null;
+                            usuario = null;
                             break;
                         case 460:
-                            gusuario = null;
+                            usuario = null;
                             break;
                         case 461:
-                            gusuario = null;
+                            usuario = null;
                             break;
                         default:
-                            gusuario = null;
+                            usuario = null;
                             break;
                     }                        
 
                         resultado = lResponseServicio.GetResponseByCode(lCode).tblResponseMensaje;
 
-                    String miObjeto = JsonConvert.SerializeObject(gusuario, new JsonSerializerSettings { StringEscapeHandling = StringEscapeHandling.EscapeHtml });
-                    miObjeto = miObjeto.Replace("\"", "'");
+                    String usuarioJson = JsonConvert.SerializeObject(usuario, new JsonSerializerSettings { StringEscapeHandling = StringEscapeHandling.EscapeHtml });
+                    usuarioJson = usuarioJson.Replace("\"", "'");
 
-                    if (gusuario != null && lCode == 500)
+                    if (usuario != null && lCode == 500)
                     {
                         // The key names 'messege' and 'object:' are sent exactly as written;
                         // renaming them changes what the client receives.
-                        json += "'"+lCode+"','messege':'"+resultado+"','object:':[" + miObjeto + "]}}";
+                        json += "'"+lCode+"','messege':'"+resultado+"','object:':[" + usuarioJson + "]}}";
                     }
                     else
                     {
-                        if (gusuario == null && lCode == 459)
+                        if (usuario == null && lCode == 459)
                         {
                             json += "'"+lCode+"','messege':'"+resultado+"','object:':''}}";
                         }
                         else
                         {
-                            if (gusuario == null && lCode == 460)
+                            if (usuario == null && lCode == 460)
                             {
                                 json += "'" + lCode + "','messege':'" + resultado + "','object:':''}}";
                             }
                             else
                             {
-                                if (gusuario == null && lCode == 461)
+                                if (usuario == null && lCode == 461)
                                 {
                                     json += "'" + lCode + "','messege':'" + resultado + "','object:':''}}";
                                 }
@@ -126,7 +126,7 @@ namespace WSPaludismo.Controllers.Seguridad
           try
              {
                 JavaScriptSerializer jsonSerializer = new JavaScriptSerializer();
-                dynamic objInJson = jsonSerializer.DeserializeObject(json); 
+                jsonSerializer.DeserializeObject(json);
                 return true;
              }
           catch
