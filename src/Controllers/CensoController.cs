@@ -46,7 +46,6 @@ namespace WSPaludismo.Controllers
         //Pruebas unitarias
         public string PutDatos([FromBody] DomiciliosRequest request)
         {
-            DatosCensoPresenter datosPresenter = new DatosCensoPresenter();
             return null;
         }
     }

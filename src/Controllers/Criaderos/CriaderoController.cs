@@ -15,9 +15,9 @@ namespace WSPaludismo.Controllers.Criaderos
         [Route("api/v1/criaderos")]
         public string Post([FromBody]JurisdiccionRequest request)
         {
-            CriaderoPresenter criadero = new CriaderoPresenter();
+            CriaderoPresenter presenter = new CriaderoPresenter();
 
-            CriaderoResponse response = criadero.GetCriaderos(request);
+            CriaderoResponse response = presenter.GetCriaderos(request);
 
             return JsonConvert.SerializeObject(response); 
 
@@ -26,20 +26,20 @@ namespace WSPaludismo.Controllers.Criaderos
         [Route("api/v1/setCriaderos")]
         public string Post([FromBody]CriaderoRequest request)
         {
-            CriaderoPresenter criadero = new CriaderoPresenter();
+            CriaderoPresenter presenter = new CriaderoPresenter();
 
             // A missing or unreadable body binds to null; it gets the SinCriaderos reply instead
             // of reaching SetCriaderos.
             if (request != null)
             {
-                CriaderoResponse response = criadero.SetCriaderos(request.criaderos, request.token);
+                CriaderoResponse response = presenter.SetCriaderos(request.criaderos, request.token);
 
                 // Serialized here, then serialized again as a JSON string by Web API.
                 return JsonConvert.SerializeObject(response);
             }
             else
             {
-                CriaderoResponse response = criadero.SinCriaderos();
+                CriaderoResponse response = presenter.SinCriaderos();
 
                 return JsonConvert.SerializeObject(response);
             }

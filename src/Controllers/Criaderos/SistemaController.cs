@@ -15,9 +15,9 @@ namespace WSPaludismo.Controllers.Criaderos
         [Route("api/v1/sistemas")]
         public string Post([FromBody]JurisdiccionRequest request)
         {
-            SistemaPresenter sistema = new SistemaPresenter();
+            SistemaPresenter presenter = new SistemaPresenter();
 
-            SistemaResponse response = sistema.GetSistemas(request);
+            SistemaResponse response = presenter.GetSistemas(request);
 
             return JsonConvert.SerializeObject(response);
         }

@@ -15,9 +15,9 @@ namespace WSPaludismo.Controllers.Seguridad
         [Route("api/v1/login")]
         public string Post([FromBody]Usuario usuario)
 	    {
-            LoginPresenter login = new LoginPresenter();
+            LoginPresenter presenter = new LoginPresenter();
 
-            LoginResponse response = login.isValidUser(usuario);
+            LoginResponse response = presenter.isValidUser(usuario);
 
             return JsonConvert.SerializeObject(response);            
 	    }
