@@ -10,7 +10,7 @@ using Xunit;
 
 namespace WSPaludismo.Tests
 {
-    public class HelpTests
+    public class HelpTests : PruebaApi
     {
         [Fact]
         public void AyudaListaLasRutasYMuestraCadaUnaConSusMuestras()

@@ -21,6 +21,13 @@ namespace WSPaludismo.Tests
         private static readonly string Directorio = AppDomain.CurrentDomain.BaseDirectory;
         protected readonly HttpClient Cliente;
 
+        static PruebaApi()
+        {
+            // EF6 lee las cadenas de conexión una sola vez: aquí, del App.config, antes de que MVC
+            // (HelpTests) ponga en su lugar el sistema de configuración de System.Web.
+            new EntidadesPaludismo.DBPaludismoEntities().Database.Connection.Dispose();
+        }
+
         protected PruebaApi()
         {
             AppDomain.CurrentDomain.SetData("DataDirectory", Directorio);
