@@ -25,9 +25,9 @@ namespace WSPaludismo.Presenter
                 BL.objetosBL.Android_App.ubicacion.catMunicipio_Service servicioMunicipio = new BL.objetosBL.Android_App.ubicacion.catMunicipio_Service();
                 BL.objetosBL.Android_App.seguridad.catUsuario_WS_Service servicioUsuario = new BL.objetosBL.Android_App.seguridad.catUsuario_WS_Service();
                 var catJurisdiccionId = servicioUsuario.GetUsuarioById(idUsuario)?.catJurisdiccionId;
-                var dynamicMunicipios = catJurisdiccionId.HasValue ? servicioMunicipio.GetMunicipiosByJurisdiccion(catJurisdiccionId.Value) : null;
+                var municipios = catJurisdiccionId.HasValue ? servicioMunicipio.GetMunicipiosByJurisdiccion(catJurisdiccionId.Value) : null;
 
-                if (dynamicMunicipios == null)
+                if (municipios == null)
                 {
                     int codigo = 500;
                     string error = "Municipios no encontrados";
@@ -39,7 +39,7 @@ namespace WSPaludismo.Presenter
                     int codigo = 200;
                     string error = "Jurisdicciones encontradas";
                     response = new GenericResponse(codigo, error);
-                    resultado = new MunicipioResponse(response,parseToMunicipioModel(dynamicMunicipios));
+                    resultado = new MunicipioResponse(response,parseToMunicipioModel(municipios));
                 }
             }
             return resultado;
